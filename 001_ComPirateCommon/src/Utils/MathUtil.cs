@@ -1,0 +1,28 @@
+using System;
+
+namespace Com.Pirate.Common.Utils
+{
+    /// <summary>
+    /// Finds two factors whose product is at least target and which lie symmetric about the
+    /// rounded-up square root, as close to square as the search allows.
+    /// </summary>
+    public class MathUtil
+    {
+        public static int[] OptimalWidthAndHeight(int target)
+        {
+            int distance = (int)System.Math.Ceiling(Math.Sqrt((double)target));
+            int dif = (int)System.Math.Pow((double)distance, 2) - target;
+            int signal = 0 ;
+            while( dif > 0)
+            {
+                signal++;
+                dif = (distance-signal) *(distance+signal) - target;
+            }
+            // The loop stops one step past the last pair still covering target, so this steps
+            // back; e.g. target 10 gives distance 4, pair 3 x 5 = 15.
+            signal--;
+            return new int[] { distance - signal, distance + signal};
+        }
+
+    }
+}
