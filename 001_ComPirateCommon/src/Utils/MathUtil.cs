@@ -19,8 +19,9 @@ namespace Com.Pirate.Common.Utils
                 dif = (distance-signal) *(distance+signal) - target;
             }
             // The loop stops one step past the last pair still covering target, so this steps
-            // back; e.g. target 10 gives distance 4, pair 3 x 5 = 15.
-            signal--;
+            // back; e.g. target 10 gives distance 4, pair 2 x 6 = 12. A perfect square never
+            // enters the loop and keeps distance x distance.
+            if (signal > 0) signal--;
             return new int[] { distance - signal, distance + signal};
         }
 

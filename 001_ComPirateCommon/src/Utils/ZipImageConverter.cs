@@ -362,7 +362,7 @@ namespace Com.Pirate.Common.Utils
                 signal++;
                 dif = (distance - signal) * (distance + signal) - target;
             }
-            signal--;
+            if (signal > 0) signal--;
             return new int[] { distance - signal, distance + signal };
         }
 
@@ -378,8 +378,8 @@ namespace Com.Pirate.Common.Utils
                 return target;
             }
             Dictionary<int, char> referenceDic = new Dictionary<int, char>();
-            // Markers run from 'A' (count 2) to '|' (count 61); a run longer than 61 has no marker
-            // and throws KeyNotFoundException.
+            // Markers run from 'A' (count 2) to '|' (count 61); a longer run is cut into runs of
+            // 61 and a rest.
             for (int i = 2; i < 62; i++)
             {
                 char tempC = Convert.ToChar(i + 63);
@@ -396,6 +396,7 @@ namespace Com.Pirate.Common.Utils
                 temp2 = chars[i];
                 if (temp1 != temp2)
                 {
+                    signal = AddFullRuns(charList, temp1, signal, referenceDic[61]);
                     if (signal == 1)
                     {
                         charList.Add(temp1);
@@ -414,6 +415,7 @@ namespace Com.Pirate.Common.Utils
                 }
             }
             // The final run is never handled inside the loop and is flushed here.
+            signal = AddFullRuns(charList, temp1, signal, referenceDic[61]);
             if (signal == 1)
             {
                 charList.Add(temp1);
@@ -424,6 +426,20 @@ namespace Com.Pirate.Common.Utils
                 charList.Add(referenceDic[signal]);
             }
             return CharListToString(charList);
+        }
+
+        /// <summary>
+        /// Writes whole runs of 61 while more than 61 are left, and returns the rest.
+        /// </summary>
+        private static int AddFullRuns(List<char> charList, char target, int count, char marker)
+        {
+            while (count > 61)
+            {
+                charList.Add(target);
+                charList.Add(marker);
+                count -= 61;
+            }
+            return count;
         }
 
         /// <summary>
