@@ -5,8 +5,6 @@ using Com.Pirate.Domain.Objects;
 using Com.Pirate.Domain.Objects.Contracts;
 using Com.Pirate.Domain.Objects.Identities;
 using System.Xml.Serialization;
-using IBatisNet.DataMapper;
-using IBatisNet.DataMapper.MappedStatements;
 using Com.Pirate.Common.Utils.ExceptionHandler;
 
 namespace Com.Pirate.Domain.Objects
