@@ -8,6 +8,8 @@ using Excel = Microsoft.Office.Interop.Excel;
 using Com.Pirate.Domain.Objects;
 using System.IO;
 using System.Windows.Forms;
+using Com.Pirate.Common.IO;
+using Com.Pirate.Tool.Library.Common;
 
 namespace Com.Pirate.Tool.Client.UI
 {
@@ -387,7 +389,8 @@ namespace Com.Pirate.Tool.Client.UI
         #endregion
         public Iprojectinfo GenerateProjectInfoFromExcelFile()
         {
-            return null;
+            string excelFilePath = FileReader.OpenFile("please select the project excel file");
+            return GenerateProjectInfoFromExcelFile(excelFilePath);
         }
 
 
