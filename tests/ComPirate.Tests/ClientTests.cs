@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using Com.Pirate.Tool.Client.UI;
 using Com.Pirate.Tool.Client.WebService;
 using Com.Pirate.Tool.Library.Common;
@@ -10,6 +13,26 @@ namespace ComPirate.Tests
 {
     public class ClientTests
     {
+        [Fact]
+        public void StartOpensTheEditorOnTheSampleProject()
+        {
+            var program = new Thread(() => typeof(SrcAutoGenerateServiceSoapClient).Assembly.EntryPoint.Invoke(null, null));
+            program.SetApartmentState(ApartmentState.STA);
+            program.Start();
+            DatabaseInfoEditor editor = null;
+            for (int i = 0; i < 300 && editor == null; i++)
+            {
+                Thread.Sleep(100);
+                editor = Application.OpenForms.OfType<DatabaseInfoEditor>().FirstOrDefault();
+            }
+            string[] shown = (string[])editor.Invoke(new Func<string[]>(() => new[] { "cbPrjList", "cbDbType", "cbxDBTypeForCurrentTool" }
+                .Select(name => (ComboBox)editor.Controls.Find(name, true).Single())
+                .Select(list => list.Text + ":" + (list.Items.Count > 0)).ToArray()));
+            editor.Invoke(new Action(editor.Close));
+            program.Join();
+            Assert.Equal(new[] { "SampleProject:True", ":True", ":True" }, shown);
+        }
+
         [Fact]
         public void WebServiceClientReachesTheConfiguredEndpoint()
         {

@@ -27,7 +27,7 @@ namespace ComPirate.Tests
             ResetStore(ProjectId);
         }
 
-        public static void Run(string connectionString, params string[] statements)
+        internal static void Run(string connectionString, params string[] statements)
         {
             using (var connection = new OdbcConnection(connectionString))
             {
@@ -42,7 +42,7 @@ namespace ComPirate.Tests
         /// <summary>
         /// Removes the project's rows from the store and makes the small target database afresh.
         /// </summary>
-        public static void ResetStore(int projectId)
+        internal static void ResetStore(int projectId)
         {
             Run(StoreConnection, "DELETE FROM databaseinfo WHERE ProjectId = " + projectId,
                 "DELETE FROM domainobjectinfo WHERE ProjectId = " + projectId,

@@ -21,7 +21,10 @@ namespace Com.Pirate.Common.Utils
             // The loop stops one step past the last pair still covering target, so this steps
             // back; e.g. target 10 gives distance 4, pair 2 x 6 = 12. A perfect square never
             // enters the loop and keeps distance x distance.
-            if (signal > 0) signal--;
+            if (signal > 0)
+            {
+                signal--;
+            }
             return new int[] { distance - signal, distance + signal};
         }
 

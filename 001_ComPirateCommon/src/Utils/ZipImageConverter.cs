@@ -362,7 +362,10 @@ namespace Com.Pirate.Common.Utils
                 signal++;
                 dif = (distance - signal) * (distance + signal) - target;
             }
-            if (signal > 0) signal--;
+            if (signal > 0)
+            {
+                signal--;
+            }
             return new int[] { distance - signal, distance + signal };
         }
 
