@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Com.Pirate.Common.IO;
@@ -53,25 +54,16 @@ namespace Com.Pirate.Tool.Client.UI
         public IList<Idatabaseinfo> GetDatabaseInfoFromWorkSheet(Excel.Worksheet ws, Iprojectinfo prjInfo)
         {
             DatabaseInfoExcelRangeLocation range = new DatabaseInfoExcelRangeLocation(ws);
-            IList<Idatabaseinfo> dbList = new List<Idatabaseinfo>();
-            foreach (Idatabaseinfo dbInfo in GetRowsFromWorkSheet(range, range.DatabaseName, DatabaseInfoExcelRangeLocationClassPropertyDictionary,
-                DatabaseInfoClassPropertyDictionary, () => new databaseinfo { ProjectId = prjInfo.ProjectId, ProjectName = prjInfo.ProjectName }))
-            {
-                dbList.Add(dbInfo);
-            }
-            return dbList;
+            return GetRowsFromWorkSheet(range, range.DatabaseName, DatabaseInfoExcelRangeLocationClassPropertyDictionary, DatabaseInfoClassPropertyDictionary,
+                () => new databaseinfo { ProjectId = prjInfo.ProjectId, ProjectName = prjInfo.ProjectName }).Cast<Idatabaseinfo>().ToList();
         }
 
         public IList<Ipropertyinfo> GetPropertyInfoFromWorkSheet(Excel.Worksheet ws, Idomainobjectinfo dobjInfo)
         {
             PropertyInfoExcelRangeLocation range = new PropertyInfoExcelRangeLocation(ws);
-            IList<Ipropertyinfo> propertyList = new List<Ipropertyinfo>();
-            foreach (Ipropertyinfo propInfo in GetRowsFromWorkSheet(range, range.PropertyName, PropertyInfoExcelRangeLocationClassPropertyDictionary,
-                PropertyInfoClassPropertyDictionary, () => new propertyinfo { ProjectId = dobjInfo.ProjectId, ProjectName = dobjInfo.ProjectName, DatabaseName = dobjInfo.DatabaseName }))
-            {
-                propertyList.Add(propInfo);
-            }
-            return propertyList;
+            return GetRowsFromWorkSheet(range, range.PropertyName, PropertyInfoExcelRangeLocationClassPropertyDictionary, PropertyInfoClassPropertyDictionary,
+                () => new propertyinfo { ProjectId = dobjInfo.ProjectId, ProjectName = dobjInfo.ProjectName, DatabaseName = dobjInfo.DatabaseName })
+                .Cast<Ipropertyinfo>().ToList();
         }
 
         /// <summary>

@@ -96,13 +96,13 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         /// <summary>
-        /// A sheet by name, or by its 1-based position.
+        /// A sheet by name.
         /// </summary>
         public object this[object index]
         {
             get
             {
-                ISheet sheet = index is string ? book.Book.GetSheet((string)index) : book.Book.GetSheetAt(Convert.ToInt32(index) - 1);
+                ISheet sheet = book.Book.GetSheet((string)index);
                 return sheet == null ? null : book.Wrap(sheet);
             }
         }
@@ -143,7 +143,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public XlSheetVisibility Visible
         {
-            get { return (XlSheetVisibility)(book.Book.IsSheetVeryHidden(Index) ? 2 : book.Book.IsSheetHidden(Index) ? 0 : -1); }
             set { book.Book.SetSheetHidden(Index, value == XlSheetVisibility.xlSheetVisible ? SheetState.Visible : value == XlSheetVisibility.xlSheetHidden ? SheetState.Hidden : SheetState.VeryHidden); }
         }
 
@@ -249,8 +248,6 @@ namespace Microsoft.Office.Interop.Excel
                         return cell.NumericCellValue;
                     case CellType.String:
                         return cell.StringCellValue;
-                    case CellType.Boolean:
-                        return cell.BooleanCellValue;
                     default:
                         return null;
                 }
@@ -263,10 +260,6 @@ namespace Microsoft.Office.Interop.Excel
                 if (value == null)
                 {
                     cell.SetCellType(CellType.Blank);
-                }
-                else if (value is bool)
-                {
-                    cell.SetCellValue((bool)value);
                 }
                 else if (double.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out number))
                 {
