@@ -152,6 +152,10 @@ namespace ComPirate.Tests
                 Assert.True(wh[0] > 0 && wh[0] * wh[1] >= target, target + ": " + wh[0] + "x" + wh[1]);
             }
             Assert.Equal(new[] { 2, 2 }, MathUtil.OptimalWidthAndHeight(4));
+            Assert.Equal(new[] { 3, 3 }, MathUtil.OptimalWidthAndHeight(9));
+            Assert.Equal(new[] { 2, 6 }, MathUtil.OptimalWidthAndHeight(10));
+            Assert.Equal(new[] { 2, 4 }, MathUtil.OptimalWidthAndHeight(8));
+            Assert.Equal(new[] { 2, 6 }, MathUtil.OptimalWidthAndHeight(12));
         }
 
         [Fact]
@@ -169,7 +173,7 @@ namespace ComPirate.Tests
         public void ZipImageConverterRoundTripsFiles()
         {
             var random = new Random(1);
-            foreach (int size in new[] { 0, 10, 13, 100, 1000 })
+            foreach (int size in new[] { 0, 10, 13, 26, 100, 1000 })
             {
                 byte[] data = new byte[size];
                 random.NextBytes(data);
@@ -189,6 +193,7 @@ namespace ComPirate.Tests
                 ZipImageConverter.FileToByteStringFile(TempFile("z.bin"), TempFile(packed + ".txt"), packed);
                 ZipImageConverter.ByteStringFileToFile(TempFile(packed + ".txt"), TempFile(packed + ".out"), packed);
                 Assert.Equal(zeros, File.ReadAllBytes(TempFile(packed + ".out")));
+                ZipImageConverter.FileToByteStringFile(TempFile("z.bin"), TempFile(packed + ".txt"), packed);
             }
             Assert.True(new FileInfo(TempFile("True.txt")).Length < new FileInfo(TempFile("False.txt")).Length);
 

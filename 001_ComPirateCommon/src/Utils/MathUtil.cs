@@ -18,10 +18,9 @@ namespace Com.Pirate.Common.Utils
                 signal++;
                 dif = (distance-signal) *(distance+signal) - target;
             }
-            // The loop stops one step past the last pair still covering target, so this steps
-            // back; e.g. target 10 gives distance 4, pair 2 x 6 = 12. A perfect square never
-            // enters the loop and keeps distance x distance.
-            if (signal > 0)
+            // The loop stops on the first pair not above target; when that pair falls short it
+            // steps back, e.g. target 10 gives distance 4, pair 2 x 6 = 12, and target 8 keeps 2 x 4.
+            if (dif < 0)
             {
                 signal--;
             }

@@ -190,10 +190,11 @@ namespace Com.Pirate.Common.Utils
 
         public static void ByteStringFileToFile(string targetByteStringFilePath, string outputFilePath,bool decimalZipFlag)
         {
-            // The reader is not disposed here, so the file stays open until the reader is
-            // collected.
-            StreamReader sr = new StreamReader(targetByteStringFilePath);
-            string byteString = sr.ReadToEnd();
+            string byteString;
+            using (StreamReader sr = new StreamReader(targetByteStringFilePath))
+            {
+                byteString = sr.ReadToEnd();
+            }
             if (decimalZipFlag)
             {
                 byteString = UnzipDecimal(byteString);
@@ -362,7 +363,7 @@ namespace Com.Pirate.Common.Utils
                 signal++;
                 dif = (distance - signal) * (distance + signal) - target;
             }
-            if (signal > 0)
+            if (dif < 0)
             {
                 signal--;
             }
