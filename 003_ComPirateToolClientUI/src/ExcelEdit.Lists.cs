@@ -68,8 +68,8 @@ namespace Com.Pirate.Tool.Client.UI
 
         /// <summary>
         /// One object per row, from the first row of the table down to the first row whose key cell
-        /// is empty. As on the single-object sheets, a cell value whose type doesn't match its
-        /// property leaves that property as the new object has it.
+        /// is empty. Each cell value is converted to its property's type; a cell that cannot be
+        /// converted leaves that property as the new object has it.
         /// </summary>
         private IList GetRowsFromWorkSheet(object range, Excel.Range keyRange, Dictionary<string, PropertyInfo> rangeDictionary,
             Dictionary<string, PropertyInfo> classDictionary, Func<object> newObject)
@@ -86,7 +86,7 @@ namespace Com.Pirate.Tool.Client.UI
                         PropertyInfo pi = classDictionary[propertyName];
                         if (!pi.PropertyType.Name.StartsWith("List"))
                         {
-                            pi.SetValue(obj, currentRange.Value, null);
+                            pi.SetValue(obj, Convert.ChangeType(currentRange.Value, pi.PropertyType), null);
                         }
                     }
                     catch

@@ -329,9 +329,9 @@ namespace Com.Pirate.Tool.Client.UI
                     // List properties are not read back from the sheet.
                     if (!pi.PropertyType.Name.StartsWith("List"))
                     {
-                        // The cell value is converted to int. A non-numeric cell, or a property
-                        // that is not an int, throws, so that property keeps its default.
-                        pi.SetValue(prjInfo, (int)currentRange.Value, null);
+                        // The cell value is converted to the property's type. A cell that cannot
+                        // be converted throws, so that property keeps its default.
+                        pi.SetValue(prjInfo, Convert.ChangeType(currentRange.Value, pi.PropertyType), null);
                     }
                 }
                 catch
@@ -361,9 +361,10 @@ namespace Com.Pirate.Tool.Client.UI
         {
             DomainObjectExcelRangeLocation range = new DomainObjectExcelRangeLocation(ws);
             Idomainobjectinfo dobjInfo = new Com.Pirate.Domain.Objects.domainobjectinfo();
-            // ProjectId comes from the given project and is set before the loop, so a matching
-            // cell on the sheet can still overwrite it.
+            // ProjectId and ProjectName come from the given project and are set before the loop, so
+            // a matching cell on the sheet can still overwrite them.
             dobjInfo.ProjectId = prjInfo.ProjectId;
+            dobjInfo.ProjectName = prjInfo.ProjectName;
             foreach (string propertyName in DomainObjectExcelRangeLocationClassPropertyDictionary.Keys)
             {
                 try

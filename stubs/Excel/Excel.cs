@@ -1,7 +1,7 @@
 // Stand-in for Microsoft Excel as reached through Microsoft.Office.Interop.Excel, a host program that
 // can't be had here: only the members the program calls. The work is handed to NPOI, so the files
 // read and written are real .xls workbooks. As in Excel, text that reads as a number is stored as a
-// number and a numeric cell gives a double; Range["..."] takes an address or a defined name (the
+// number, a numeric cell gives a double and empty text leaves the cell empty; Range["..."] takes an address or a defined name (the
 // sheet's own first) and gives null for a name the sheet lacks.
 using System;
 using System.Collections;
@@ -257,7 +257,7 @@ namespace Microsoft.Office.Interop.Excel
                 IRow cells = sheet.Sheet.GetRow(row) ?? sheet.Sheet.CreateRow(row);
                 ICell cell = cells.GetCell(column) ?? cells.CreateCell(column);
                 double number;
-                if (value == null)
+                if (value == null || "".Equals(value))
                 {
                     cell.SetCellType(CellType.Blank);
                 }

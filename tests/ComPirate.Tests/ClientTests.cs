@@ -25,12 +25,19 @@ namespace ComPirate.Tests
                 Thread.Sleep(100);
                 editor = Application.OpenForms.OfType<DatabaseInfoEditor>().FirstOrDefault();
             }
-            string[] shown = (string[])editor.Invoke(new Func<string[]>(() => new[] { "cbPrjList", "cbDbType", "cbxDBTypeForCurrentTool" }
-                .Select(name => (ComboBox)editor.Controls.Find(name, true).Single())
-                .Select(list => list.Text + ":" + (list.Items.Count > 0)).ToArray()));
+            string[] expected = { "SampleProject:True", ":True", ":True" };
+            string[] shown = null;
+            // The form can be listed before its Load has filled the lists, so this reads them again.
+            for (int i = 0; i < 100 && (shown == null || !shown.SequenceEqual(expected)); i++)
+            {
+                Thread.Sleep(100);
+                shown = (string[])editor.Invoke(new Func<string[]>(() => new[] { "cbPrjList", "cbDbType", "cbxDBTypeForCurrentTool" }
+                    .Select(name => (ComboBox)editor.Controls.Find(name, true).Single())
+                    .Select(list => list.Text + ":" + (list.Items.Count > 0)).ToArray()));
+            }
             editor.Invoke(new Action(editor.Close));
             program.Join();
-            Assert.Equal(new[] { "SampleProject:True", ":True", ":True" }, shown);
+            Assert.Equal(expected, shown);
         }
 
         [Fact]
@@ -50,11 +57,10 @@ namespace ComPirate.Tests
         public void ExcelHistoryFilesUseFreeSlotsThenTheOldest()
         {
             Assert.Equal(5, ExcelHistoryFileManager.ExcelFileBackupTimes.Count);
-            if (Directory.Exists(Constants.ExcelBackupFolder))
+            foreach (string file in Directory.GetFiles(Constants.ExcelBackupFolder))
             {
-                Directory.Delete(Constants.ExcelBackupFolder, true);
+                File.Delete(file);
             }
-            Directory.CreateDirectory(Constants.ExcelBackupFolder);
             for (int i = 1; i <= 5; i++)
             {
                 Assert.EndsWith(i + ".xls", ExcelHistoryFileManager.FindTheOldestFiles());

@@ -122,7 +122,8 @@ namespace ComPirate.Tests
             Assert.Equal("Server=localhost;Database=compirate_sample;", stored.ConnectionString);
             Assert.Equal("EditorTests", stored.ProjectName);
             Assert.Equal(new[] { "0compirate_samplelines", "0compirate_sampleorders" }, StoreTests.StoredIds("domainobjectinfo", ProjectId));
-            Assert.Equal(5, StoreTests.StoredIds("propertyinfo", ProjectId).Count);
+            Assert.Equal(new[] { "EditorTests" }, StoreTests.StoredIds("domainobjectinfo", ProjectId, "ProjectName").Distinct());
+            Assert.Equal(Enumerable.Repeat("EditorTests", 5), StoreTests.StoredIds("propertyinfo", ProjectId, "ProjectName"));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Com.Pirate.Domain.Objects;
 using Com.Pirate.Domain.Objects.Contracts;
 using Com.Pirate.Tool.Client.UI;
@@ -18,10 +19,21 @@ namespace ComPirate.Tests
             // a third table whose name clashes with the template's project sheet
             schema.TableInfos.Add("projectinfo", new TableInfo { TableName = "projectinfo" });
             schema.TableInfos["projectinfo"].ColumnInfos.Add("id", new ColumnInfo { ColumnName = "id" });
-            var project = new projectinfo(schema) { ProjectName = "Shop", NameSpace = "Com.Shop" };
+            schema.TableInfos["orders"].ColumnInfos["note"].IsNullable = true;
+            var project = new projectinfo(schema) { NameSpace = "Com.Shop", DbName = "shop", ProjectDescription = "the shop" };
             project.DbInfoList.Add(StoreTests.Entry("shop", "s1"));
             project.DbInfoList.Add(StoreTests.Entry("stock", "s2"));
+            project.DbInfoList[1].Password = "4711";
+            foreach (Idomainobjectinfo dom in project.DomainObjectInfoList)
+            {
+                dom.UsingsList = new List<string> { "System", "System.Linq" };
+                dom.InheritsList = new List<string> { "IEntity" };
+                dom.Namespace = "Com.Shop.Domain";
+                dom.OutputPath = "Domain";
+                dom.DomainObjectAttributes = "Serializable";
+            }
             project.ProjectId = 42;
+            project.ProjectName = "Shop";
             return project;
         }
 
@@ -49,7 +61,7 @@ namespace ComPirate.Tests
             var orders = book.GetSheet("orders");
             Assert.Equal("0shoporders", orders.GetRow(1).GetCell(1).StringCellValue);
             Assert.Equal(new[] { "id", "note" }, new[] { 15, 16 }.Select(r => orders.GetRow(r).GetCell(0).StringCellValue));
-            Assert.NotNull(book.GetSheet(".shop.projectinfo"));
+            Assert.NotNull(book.GetSheet("Shop.shop.projectinfo"));
             Assert.Null(book.GetSheet("lines"));
             foreach (string hidden in new[] { "ProjectInfo", "DomainObjectTemplate", "CommonData" })
             {
@@ -58,23 +70,44 @@ namespace ComPirate.Tests
             Assert.False(book.IsSheetHidden(book.GetSheetIndex("orders")));
         }
 
+        /// <summary>
+        /// Every text, number and flag field of the two objects is the same.
+        /// </summary>
+        private static void AssertSameFields(object expected, object actual)
+        {
+            foreach (PropertyInfo field in expected.GetType().GetProperties().Where(p => p.PropertyType.IsPrimitive || p.PropertyType == typeof(string)))
+            {
+                Assert.True(Equals(field.GetValue(expected), field.GetValue(actual)), field.Name + ": " + field.GetValue(actual));
+            }
+        }
+
         [Fact]
         public void ExportedProjectIsReadBack()
         {
-            string file = Export(Project(), "0shoplines", "0shoporders");
+            projectinfo written = Project();
+            string file = Export(written, "0shoplines", "0shoporders");
             var edit = new ExcelEdit();
             var book = new Excel.Application().Workbooks.Open(file, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
             Iprojectinfo project = edit.GetProjectInfoFromWorkSheet((Excel.Worksheet)book.Worksheets["ProjectInfo"]);
-            Assert.Equal(42, project.ProjectId);
-            Assert.Equal(new[] { "shop", "stock" }, project.DbInfoList.Select(d => d.DatabaseName));
-            Assert.Equal(StoreTests.SampleConnection, project.DbInfoList[1].ODBCConnectionString);
+            AssertSameFields(written, project);
+            Assert.Equal(2, project.DbInfoList.Count);
+            AssertSameFields(written.DbInfoList[0], project.DbInfoList[0]);
+            AssertSameFields(written.DbInfoList[1], project.DbInfoList[1]);
 
             IList<Idomainobjectinfo> objects = edit.GetDomainObjectFromWorkBook(book, project);
             Assert.Equal(new[] { "lines", "orders" }, objects.Select(d => d.DomainObjectName).OrderBy(n => n));
             Idomainobjectinfo lines = objects.Single(d => d.DomainObjectName == "lines");
-            Assert.Equal("0shoplines", lines.Id);
-            Assert.Equal(42, lines.ProjectId);
             Assert.Equal(new[] { "qty", "line", "id" }, lines.PropertyInfoList.Select(p => p.PropertyName));
+            foreach (Idomainobjectinfo read in objects)
+            {
+                Idomainobjectinfo original = written.DomainObjectInfos[read.Id];
+                AssertSameFields(original, read);
+                Assert.Equal(original.PropertyInfoList.Count, read.PropertyInfoList.Count);
+                for (int i = 0; i < read.PropertyInfoList.Count; i++)
+                {
+                    AssertSameFields(original.PropertyInfoList[i], read.PropertyInfoList[i]);
+                }
+            }
 
             Iprojectinfo whole = edit.GenerateProjectInfoFromExcelFile(file);
             Assert.Equal(2, whole.DomainObjectInfoList.Count);

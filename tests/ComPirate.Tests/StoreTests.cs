@@ -115,13 +115,13 @@ namespace ComPirate.Tests
             Assert.Equal(new[] { "id", "id", "line", "note", "qty" }, StoredIds("propertyinfo", ProjectId));
         }
 
-        public static List<string> StoredIds(string table, int projectId)
+        public static List<string> StoredIds(string table, int projectId, string column = "Id")
         {
             var ids = new List<string>();
             using (var connection = new OdbcConnection(StoreConnection))
             {
                 connection.Open();
-                var reader = new OdbcCommand("SELECT Id FROM " + table + " WHERE ProjectId = " + projectId + " ORDER BY Id", connection).ExecuteReader();
+                var reader = new OdbcCommand("SELECT " + column + " FROM " + table + " WHERE ProjectId = " + projectId + " ORDER BY Id", connection).ExecuteReader();
                 while (reader.Read())
                 {
                     ids.Add(reader.GetString(0));

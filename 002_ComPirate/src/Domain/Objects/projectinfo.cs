@@ -86,8 +86,7 @@ namespace Com.Pirate.Domain.Objects
             {
                 var dom = new domainobjectinfo(tableInfo,dbInfo);
 
-                // Copies the name as it is now; later ProjectName changes do not reach these
-                // objects.
+                // A later ProjectName change reaches these objects through the setter.
                 dom.ProjectName = ProjectName;
                 dom.DatabaseName = dbInfo.DatabaseName;
                 // This must come before the list add. The map is rebuilt from the list first, so
@@ -159,6 +158,14 @@ namespace Com.Pirate.Domain.Objects
             set
             {
                 this.DB_ProjectName = value;
+                foreach (var item in this.DomainObjectInfoList)
+                {
+                    item.ProjectName = value;
+                }
+                foreach (var infos in this.DbInfoList)
+                {
+                    infos.ProjectName = value;
+                }
             }
         }
 
