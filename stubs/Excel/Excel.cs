@@ -1,8 +1,8 @@
 // Stand-in for Microsoft Excel as reached through Microsoft.Office.Interop.Excel, a host program that
 // can't be had here: only the members the program calls. The work is handed to NPOI, so the files
 // read and written are real .xls workbooks. As in Excel, text that reads as a number is stored as a
-// number, a numeric cell gives a double and empty text leaves the cell empty; Range["..."] takes an address or a defined name (the
-// sheet's own first) and gives null for a name the sheet lacks.
+// number, a numeric cell gives a double and empty text leaves the cell empty; Range["..."] takes an
+// address or a defined name (the sheet's own first) and gives null for a name the sheet lacks.
 using System;
 using System.Collections;
 using System.Collections.Generic;
