@@ -15,6 +15,7 @@ namespace ComPirate.Tests
         [DsMapping]
         public string Name { get; set; }
         public int Size { get; set; }
+        public int? Count { get; set; }
     }
 
     public enum Colour { Red, Green }
@@ -49,6 +50,10 @@ namespace ComPirate.Tests
 
             new Dictionary<string, int> { { "n", 5 } }.NewWriteToFile(file);
             Assert.Equal("\t5", file.ReadFileContentIntoDictionary(new[] { ":" })["n"]);
+            new Dictionary<string, string> { { "t", "12:30" } }.NewWriteToFile(file);
+            Assert.Equal("\t12:30", file.ReadFileContentIntoDictionary(new[] { ":" })["t"]);
+            new Dictionary<string, string[]> { { "p", new[] { "C:\\x", "y" } } }.NewWriteToFile(file, "\t");
+            Assert.Equal(new[] { "C:\\x", "y" }, file.ReadFileContentIntoDictionary()["p"]);
 
             file.ClearFile();
             Assert.Empty(file.ReadFileContent());
@@ -125,14 +130,16 @@ namespace ComPirate.Tests
         [Fact]
         public void DsObjMappingMapsBothWays()
         {
-            var rows = new List<Row> { new Row { Name = "a", Size = 1 }, new Row { Name = "b", Size = 2 } };
+            var rows = new List<Row> { new Row { Name = "a", Size = 1, Count = 3 }, new Row { Name = "b", Size = 2, Count = 4 } };
             DataSet all = rows.ObjList2Ds(false);
-            Assert.Equal(new[] { "Name", "Size" }, all.Tables[0].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(new[] { "Name", "Size", "Count" }, all.Tables[0].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+            Assert.Equal(DBNull.Value, new List<Row> { new Row { Name = "c" } }.ObjList2DataTable(false).Rows[0]["Count"]);
             Assert.Single(rows.ObjList2Ds(true).Tables[0].Columns);
 
             var back = all.Ds2ObjList(typeof(Row)).Cast<Row>().ToList();
             Assert.Equal(new[] { "a", "b" }, back.Select(r => r.Name));
             Assert.Equal(new[] { 1, 2 }, back.Select(r => r.Size));
+            Assert.Equal(new int?[] { 3, 4 }, back.Select(r => r.Count));
         }
 
         [Fact]

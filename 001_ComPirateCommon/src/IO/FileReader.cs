@@ -55,11 +55,11 @@ namespace Com.Pirate.Common.IO
             // Lines are always read with Encoding.Default here.
             foreach (string str in targetFileFullName.ReadFileContent())
             {
-                strArr = str.Split(keyValueSplit, StringSplitOptions.None);
-                // Only the text between the first and second separator becomes the value. For
-                // example, "k:\ta\tb" gives key "k" with values {"a","b"}. A line with no
-                // separator throws IndexOutOfRangeException, which includes a blank line. A
-                // repeated key throws ArgumentException from Add.
+                strArr = str.Split(keyValueSplit, 2, StringSplitOptions.None);
+                // Everything after the first separator becomes the value, so a value may hold the
+                // separator itself. For example, "k:\ta\tb" gives key "k" with values {"a","b"}. A
+                // line with no separator throws IndexOutOfRangeException, which includes a blank
+                // line. A repeated key throws ArgumentException from Add.
                 res.Add(strArr[0].Trim(), strArr[1].Trim().Split(valueArrSplit,StringSplitOptions.None));
             }
             return res;
@@ -70,7 +70,7 @@ namespace Com.Pirate.Common.IO
             string[] strArr;
             foreach (string str in targetFileFullName.ReadFileContent())
             {
-                strArr = str.Split(keyValueSplit, StringSplitOptions.None);
+                strArr = str.Split(keyValueSplit, 2, StringSplitOptions.None);
                 // The key is trimmed but the value is kept as it is. For example, "k:\t5" gives
                 // the value "\t5". The rules for a missing separator and a repeated key are the
                 // same as in the overload above.
@@ -202,9 +202,11 @@ namespace Com.Pirate.Common.IO
             // to be preselected.
             fbdReadFolder.RootFolder = Environment.SpecialFolder.MyComputer;
             fbdReadFolder.SelectedPath = defaultPath;
-            // The dialog result is not checked. After Cancel, SelectedPath keeps the value preset
-            // above, so the remembered folder is returned and stored again.
-            fbdReadFolder.ShowDialog();
+            // Any result other than OK, including Cancel, returns null, as OpenFile does.
+            if (fbdReadFolder.ShowDialog() != DialogResult.OK)
+            {
+                return null;
+            }
             if (fbdReadFolder.SelectedPath != "")
             {
                 // Only a non-empty selection is stored, so an empty value never overwrites the

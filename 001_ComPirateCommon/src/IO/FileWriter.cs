@@ -104,9 +104,9 @@ namespace Com.Pirate.Common.IO
         public static void NewWriteToFile<T>(this Dictionary<string, T[]> target, string filePath, string splitString, Encoding encoding)
         {
             // Each entry is written as "key:\tjoined-values".
-            // FileReader.ReadFileContentIntoDictionary splits on ":" and then trims, which drops
-            // the tab. It then splits the values on "\t", so pass "\t" as splitString for values
-            // to read back as separate elements.
+            // FileReader.ReadFileContentIntoDictionary splits at the first ":" and then trims,
+            // which drops the tab. It then splits the values on "\t", so pass "\t" as splitString
+            // for values to read back as separate elements.
             StreamWriter sw = new StreamWriter(filePath, false, encoding);
             string str;
             // Lines follow the enumeration order of the dictionary's keys.
@@ -114,7 +114,7 @@ namespace Com.Pirate.Common.IO
             {
                 str = Conversion.ArrayToString<T>(target[key], splitString);
                 // A key that contains ":" is cut at its first colon on read-back. For example,
-                // "a:b" with value x is read as key "a" and value "b".
+                // "a:b" with value x is read as key "a" and values "b:" and "x".
                 str = key + ":\t" + str;
                 sw.WriteLine(str);
             }
@@ -125,20 +125,21 @@ namespace Com.Pirate.Common.IO
         /// </summary>
         public static void NewWriteToFile<T>(this Dictionary<string, T> target, string filePath,Encoding encoding)
         {
-            StreamWriter sw = new StreamWriter(filePath, false, encoding);
-            string str;
-            foreach (string key in target.Keys)
+            using (StreamWriter sw = new StreamWriter(filePath, false, encoding))
             {
-                // ToString is called on every value, so a null value throws NullReferenceException
-                // before its line is written.
-                str = target[key].ToString();
-                // This uses the same "key:\t" layout as the array overload, so the
-                // single-separator ReadFileContentIntoDictionary can parse it. That overload keeps
-                // the leading tab in the value, because it does not trim the value.
-                str = key + ":\t" + str;
-                sw.WriteLine(str);
+                string str;
+                foreach (string key in target.Keys)
+                {
+                    // ToString is called on every value, so a null value throws
+                    // NullReferenceException before its line is written; the file is closed.
+                    str = target[key].ToString();
+                    // This uses the same "key:\t" layout as the array overload, so the
+                    // single-separator ReadFileContentIntoDictionary can parse it. That overload
+                    // keeps the leading tab in the value, because it does not trim the value.
+                    str = key + ":\t" + str;
+                    sw.WriteLine(str);
+                }
             }
-            sw.Close();
         }
         /// <summary>
         /// new a stream writer obj & overwrite the targetFileFullName

@@ -82,7 +82,7 @@ namespace Com.Pirate.Common.Utils
         {
             foreach (DataColumn dc in dr.Table.Columns)
             {
-                dr[dc.ColumnName] = obj.GetType().GetProperty(dc.ColumnName).GetValue(obj, null);
+                dr[dc.ColumnName] = obj.GetType().GetProperty(dc.ColumnName).GetValue(obj, null) ?? DBNull.Value;
             }
         }
 
@@ -115,7 +115,8 @@ namespace Com.Pirate.Common.Utils
                 if (controlSignal)
                 {
                     DataColumn newColumn = new DataColumn();
-                    newColumn.DataType = property.PropertyType;
+                    // A column takes no Nullable<T>: it holds T, and DBNull for null.
+                    newColumn.DataType = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
                     newColumn.ColumnName = property.Name;
                     result.Columns.Add(newColumn);
                 }

@@ -47,13 +47,15 @@ namespace Com.Pirate.Common.Utils
 
         public static void OutputNew<T>(string filePath, Dictionary<string, T> target)
         {
-            StreamWriter sw = new StreamWriter(filePath, false, Encoding.Default);
-            foreach (var tempStr in target.Keys)
+            using (StreamWriter sw = new StreamWriter(filePath, false, Encoding.Default))
             {
-                // One line per key as "key:<tab>value"; a null value throws.
-                sw.WriteLine(tempStr + ":\t" + target[tempStr].ToString());
+                foreach (var tempStr in target.Keys)
+                {
+                    // One line per key as "key:<tab>value"; a null value throws, and the file is
+                    // closed.
+                    sw.WriteLine(tempStr + ":\t" + target[tempStr].ToString());
+                }
             }
-            sw.Close();
         }
         public static void OutputNew<T>(string filePath, Dictionary<string, T[]> target)
         {

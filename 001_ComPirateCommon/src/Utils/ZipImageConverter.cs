@@ -37,13 +37,21 @@ namespace Com.Pirate.Common.Utils
         /// </summary>
         public static void FileEncode(string targetFilePath,string byteStringFile,bool decimalFlag)
         {
-            Bitmap bitmap = ZipToImage(targetFilePath);
-            string tempjpgFile = EncodingTempJpgFile;
-            // Saved with the format chosen by the extension; the decode side must read back the
-            // exact pixel values, so the format must keep them.
-            bitmap.Save(tempjpgFile);
-            FileToByteStringFile(tempjpgFile,byteStringFile,decimalFlag);
-            File.Delete(tempjpgFile);
+            using (Bitmap bitmap = ZipToImage(targetFilePath))
+            {
+                string tempjpgFile = EncodingTempJpgFile;
+                try
+                {
+                    // Saved with the format chosen by the extension; the decode side must read
+                    // back the exact pixel values, so the format must keep them.
+                    bitmap.Save(tempjpgFile);
+                    FileToByteStringFile(tempjpgFile,byteStringFile,decimalFlag);
+                }
+                finally
+                {
+                    File.Delete(tempjpgFile);
+                }
+            }
         }
 
         public static void FileEncode(bool decimalFlag)
@@ -98,8 +106,10 @@ namespace Com.Pirate.Common.Utils
 
         public static void ZipToImage(string targetZipFilePath, string imageFileOutputPath)
         {
-            Bitmap imageFile = ZipToImage(targetZipFilePath);
-            imageFile.Save(imageFileOutputPath);
+            using (Bitmap imageFile = ZipToImage(targetZipFilePath))
+            {
+                imageFile.Save(imageFileOutputPath);
+            }
         }
 
         public static void ZipToImage()
@@ -218,17 +228,9 @@ namespace Com.Pirate.Common.Utils
         {
             FileStream writer = System.IO.File.Open(filePathOutputPath, FileMode.Create);
             BinaryWriter binaryWriter = new BinaryWriter(writer, Encoding.Default);
-            // Any exception on a single byte is swallowed, so a failed write leaves the output
-            // shorter without error.
             for (int i = 0; i < targetByteArray.Length; i++)
             {
-                try
-                {
-                    binaryWriter.Write(targetByteArray[i]);
-                }
-                catch
-                {
-                }
+                binaryWriter.Write(targetByteArray[i]);
             }
             writer.Flush();
             binaryWriter.Close();
