@@ -224,9 +224,10 @@ namespace Com.Pirate.Tool.Client.UI
             tbxUid.Text = CurrentDatabaseInfo.UserId;
             tbxServer.Text = CurrentDatabaseInfo.Server;
             tbxSchemaName.Text = CurrentDatabaseInfo.SchemaName;
-            cbDbType.SelectedItem =CurrentDatabaseInfo.DatabaseType;
+            // An entry without types keeps the types shown, the defaults on a fresh form.
+            cbDbType.SelectedItem =CurrentDatabaseInfo.DatabaseType ?? cbDbType.SelectedItem;
             tbxDbName.Text = CurrentDatabaseInfo.DatabaseName;
-            cbxDBTypeForCurrentTool.SelectedItem = CurrentDatabaseInfo.ODBCDatabaseType;
+            cbxDBTypeForCurrentTool.SelectedItem = CurrentDatabaseInfo.ODBCDatabaseType ?? cbxDBTypeForCurrentTool.SelectedItem;
 
         }
         #endregion
@@ -264,9 +265,7 @@ namespace Com.Pirate.Tool.Client.UI
 
                 Iprojectinfo info = new projectinfo(dbinfo);
                 info.ProjectId = CurrentProjectInfo.ProjectId;
-                // The project name comes from the combo's selection, so a project must be selected
-                // or this throws.
-                info.ProjectName = cbPrjList.SelectedItem.ToString();
+                info.ProjectName = CurrentProjectInfo.ProjectName;
                 info.NameSpace = CurrentProjectInfo.NameSpace;
                 info.ProjectDescription = CurrentProjectInfo.ProjectDescription;
                 // This is called once per database entry, each with the same project id, name,
@@ -296,7 +295,12 @@ namespace Com.Pirate.Tool.Client.UI
 
         private void cbPrjList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // The filter comes from CurrentProjectInfo, not from the newly selected combo item.
+            // The selected project becomes current and filters the list; a cleared selection keeps
+            // the current project, and EntityToView selects it again.
+            if (cbPrjList.SelectedItem != null)
+            {
+                CurrentProjectInfo = ProjectInfos[cbPrjList.SelectedItem.ToString()];
+            }
             GetDatabaseInfoList();
             EntityToView();
         }

@@ -18,11 +18,10 @@ namespace Com.Pirate.Tool.Client.UI
         #region File Name
         public string templateExcelFile = Constants.ExcelTemplateFilePath;
         /// <summary>
-        /// The "hh" pattern is a 12-hour clock, so the same name comes round twice a day, and the
-        /// copy below overwrites any file already there. The name has no folder, so the file lands
-        /// in the current working directory.
+        /// The copy below overwrites any file already there with the same name. The name has no
+        /// folder, so the file lands in the current working directory.
         /// </summary>
-        public string TempExcelFileName = DateTime.Now.ToString("yyyyMMddhhmmss") + ".xls";
+        public string TempExcelFileName = DateTime.Now.ToString("yyyyMMddHHmmss") + ".xls";
         private object MISS = Type.Missing;
         #endregion
 
@@ -181,14 +180,16 @@ namespace Com.Pirate.Tool.Client.UI
                         {
                             // If the object name clashes with an existing sheet name, ignoring
                             // case, the qualified "project.database.object" name is used instead.
-                            // That name is not checked for clashes itself.
+                            // That name is not checked for clashes itself. A sheet name is cut to
+                            // the 31 characters that Excel takes.
                             if (!sheetNameList.Contains(dobj.DomainObjectName.ToLower()))
                             {
-                                sheet.Name = dobj.DomainObjectName;
+                                sheet.Name = dobj.DomainObjectName.Substring(0, Math.Min(31, dobj.DomainObjectName.Length));
                             }
                             else
                             {
-                                sheet.Name = dobj.ProjectName + "." + dobj.DatabaseName + "." + dobj.DomainObjectName;
+                                string qualifiedName = dobj.ProjectName + "." + dobj.DatabaseName + "." + dobj.DomainObjectName;
+                                sheet.Name = qualifiedName.Substring(0, Math.Min(31, qualifiedName.Length));
                             }
                             FillDomainObjectToWorkSheet(dobj, sheet);
                             sheetNameList.Add(sheet.Name.ToLower());
@@ -348,7 +349,15 @@ namespace Com.Pirate.Tool.Client.UI
             Excel.Range typeRange;
                 foreach (Excel.Worksheet ws in wb.Worksheets)
                 {
-                    typeRange = ws.Range["ObjectType"];
+                    // Excel throws for a name the sheet lacks, such as on the common data sheet.
+                    try
+                    {
+                        typeRange = ws.Range["ObjectType"];
+                    }
+                    catch
+                    {
+                        typeRange = null;
+                    }
                     //If typeRange is null then it's not a domain object table
                     if (typeRange != null && typeRange.Value.ToString() == "DomainObject" && ws.Name != "DomainObjectTemplate")
                     {
@@ -373,9 +382,10 @@ namespace Com.Pirate.Tool.Client.UI
                     PropertyInfo pi = DomainObjectClassPropertyDictionary[propertyName];
                     if (!pi.PropertyType.Name.StartsWith("List"))
                     {
-                        // The raw cell value is assigned as-is. If its type doesn't match the
-                        // property, it throws and the property is left unset.
-                        pi.SetValue(dobjInfo, currentRange.Value, null);
+                        // The cell value is converted to the property's type, since a cell that
+                        // reads as a number gives a double. A cell that cannot be converted
+                        // throws, so that property is left unset.
+                        pi.SetValue(dobjInfo, Convert.ChangeType(currentRange.Value, pi.PropertyType), null);
                     }
                 }
                 catch

@@ -25,7 +25,7 @@ namespace ComPirate.Tests
                 Thread.Sleep(100);
                 editor = Application.OpenForms.OfType<DatabaseInfoEditor>().FirstOrDefault();
             }
-            string[] expected = { "SampleProject:True", ":True", ":True" };
+            string[] expected = { "SampleProject:True", "sqlServer2.0:True", "MySql:True" };
             string[] shown = null;
             // The form can be listed before its Load has filled the lists, so this reads them again.
             for (int i = 0; i < 100 && (shown == null || !shown.SequenceEqual(expected)); i++)

@@ -126,6 +126,32 @@ namespace ComPirate.Tests
             Assert.Equal(Enumerable.Repeat("EditorTests", 5), StoreTests.StoredIds("propertyinfo", ProjectId, "ProjectName"));
         }
 
+        /// <summary>
+        /// A form opened on no project: the project is picked in its list, and Add keeps the
+        /// default types.
+        /// </summary>
+        [Fact]
+        public void PickedProjectTakesTheAddWithTheDefaultTypes()
+        {
+            editor.Close();
+            var form = new DatabaseInfoEditor();
+            form.Show();
+            Application.DoEvents();
+            var projects = (ComboBox)form.Controls.Find("cbPrjList", true).Single();
+            projects.SelectedItem = "EditorTests";
+            Assert.Equal("EditorTests", projects.SelectedItem);
+
+            form.Controls.Find("tbxDbName", true).Single().Text = "compirate_sample";
+            form.Controls.Find("tbxConnStringFroCurrentTool", true).Single().Text = StoreTests.SampleConnection;
+            form.Controls.Find("tbxConnString", true).Single().Text = "Server=localhost;";
+            ((Button)form.Controls.Find("btnAdd", true).Single()).PerformClick();
+            form.Close();
+            var stored = ((IdatabaseinfoAppService)AppServiceContext.Context.GetObject("databaseinfoAppService"))
+                .GetDbInfoList(new databaseinfo { ProjectId = ProjectId }).Single();
+            Assert.Equal(new[] { "sqlServer2.0", "MySql" }, new[] { stored.DatabaseType, stored.ODBCDatabaseType });
+            Assert.Equal(new[] { "EditorTests" }, StoreTests.StoredIds("domainobjectinfo", ProjectId, "ProjectName").Distinct());
+        }
+
         [Fact]
         public void SelectShowsTheEntryAndDeleteRemovesIt()
         {

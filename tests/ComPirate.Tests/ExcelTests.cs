@@ -31,6 +31,7 @@ namespace ComPirate.Tests
                 dom.Namespace = "Com.Shop.Domain";
                 dom.OutputPath = "Domain";
                 dom.DomainObjectAttributes = "Serializable";
+                dom.DomainObjectDescription = "2024";
             }
             project.ProjectId = 42;
             project.ProjectName = "Shop";
