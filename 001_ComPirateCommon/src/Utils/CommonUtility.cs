@@ -45,22 +45,21 @@ namespace Com.Pirate.Common.Utils
         // "GetSubDictionary": get a sub dictionary
         public static Dictionary<TKey, TValue> GetSubDictionary<TKey, TValue>(this Dictionary<TKey, TValue> target, List<TKey> keys, int startIndex, int length)
         {
-            Dictionary<TKey, TValue> tempDB = new Dictionary<TKey, TValue>();
+            Dictionary<TKey, TValue> subDictionary = new Dictionary<TKey, TValue>();
             for (int i = 0; i < length; ++i)
             {
-                tempDB.Add(keys[startIndex + i], target[keys[startIndex + i]]);
+                subDictionary.Add(keys[startIndex + i], target[keys[startIndex + i]]);
             }
-            return tempDB;
+            return subDictionary;
         }
 
         //CommonUtility.SortDicKeys / CommonUtility.SortDicValues:sort dictionary according to key or value ,could use extended method
         public static Dictionary<TKey, TValue> SortDicKeys<TKey, TValue>(this Dictionary<TKey, TValue> target)
         {
-            Dictionary<TKey, TValue> result = new Dictionary<TKey, TValue>();
             // Keys must be comparable by the default comparer, or sorting throws.
-            IOrderedEnumerable<TKey> sortiDic = from k in target.Keys orderby k select k;
+            IOrderedEnumerable<TKey> sortedKeys = from k in target.Keys orderby k select k;
             Dictionary<TKey, TValue> resultDic = new Dictionary<TKey, TValue>();
-            foreach (TKey tempKey in sortiDic)
+            foreach (TKey tempKey in sortedKeys)
             {
                 resultDic.Add(tempKey, target[tempKey]);
             }
@@ -70,12 +69,11 @@ namespace Com.Pirate.Common.Utils
         // values must be orderable
         public static Dictionary<TKey, TValue> SortDicValues<TKey, TValue>(this Dictionary<TKey, TValue> target)
         {
-            Dictionary<TKey, TValue> result = new Dictionary<TKey, TValue>();
             // Each comparison key is looked up per key, and values are ordered with the default
             // comparer.
-            IOrderedEnumerable<TKey> sortiDic = from k in target.Keys orderby target[k] select k;
+            IOrderedEnumerable<TKey> sortedKeys = from k in target.Keys orderby target[k] select k;
             Dictionary<TKey, TValue> resultDic = new Dictionary<TKey, TValue>();
-            foreach (TKey tempKey in sortiDic)
+            foreach (TKey tempKey in sortedKeys)
             {
                 resultDic.Add(tempKey, target[tempKey]);
             }
@@ -88,14 +86,13 @@ namespace Com.Pirate.Common.Utils
         /// </summary>
         public static Dictionary<TKey, TValue> DicOrderByKey<TKey, TValue>(this Dictionary<TKey, TValue> target, bool descending)
         {
-            Dictionary<TKey, TValue> result = new Dictionary<TKey, TValue>();
-            IEnumerable<TKey> newIEnumerable = from k in target.Keys orderby k select k;
+            IEnumerable<TKey> orderedKeys = from k in target.Keys orderby k select k;
             if (descending)
             {
-                newIEnumerable = newIEnumerable.AsEnumerable().Reverse();
+                orderedKeys = orderedKeys.Reverse();
             }
             Dictionary<TKey, TValue> resultDic = new Dictionary<TKey, TValue>();
-            foreach (var ele in newIEnumerable)
+            foreach (var ele in orderedKeys)
             {
                 resultDic.Add(ele, target[ele]);
             }
@@ -112,14 +109,13 @@ namespace Com.Pirate.Common.Utils
         /// </summary>
         public static Dictionary<TKey, TValue> DicOrderByValue<TKey, TValue>(this Dictionary<TKey, TValue> target, bool descending)
         {
-            Dictionary<TKey, TValue> result = new Dictionary<TKey, TValue>();
-            IEnumerable<TKey> newIEnumerable = from k in target.Keys orderby target[k] select k;
+            IEnumerable<TKey> orderedKeys = from k in target.Keys orderby target[k] select k;
             if (descending)
             {
-                newIEnumerable = newIEnumerable.AsEnumerable().Reverse();
+                orderedKeys = orderedKeys.Reverse();
             }
             Dictionary<TKey, TValue> resultDic = new Dictionary<TKey, TValue>();
-            foreach (var ele in newIEnumerable)
+            foreach (var ele in orderedKeys)
             {
                 resultDic.Add(ele, target[ele]);
             }

@@ -27,7 +27,7 @@ namespace Com.Pirate.Common.Utils
 
         public static int SixtyFourToDecimal(string target)
         {
-            char[] isixChars = target.ToCharArray();
+            char[] digits = target.ToCharArray();
             Dictionary<char, int> referenceDic = new Dictionary<char, int>();
             for (int i = 0; i < 64; i++)
             {
@@ -36,7 +36,7 @@ namespace Com.Pirate.Common.Utils
             }
 
             // Expects at least two characters, each inside the 64-character alphabet.
-            int result = 64 * referenceDic[isixChars[0]] + referenceDic[isixChars[1]];
+            int result = 64 * referenceDic[digits[0]] + referenceDic[digits[1]];
             return result;
         }
     }

@@ -68,14 +68,14 @@ namespace Com.Pirate.Common.Utils
         /// </summary>
         public static DataTable ObjList2DataTable<T>(this List<T> objList, bool isControlWithDsMappingAttribute)
         {
-            DataTable dSP = MakeDataTableOfType(objList[0].GetType(), isControlWithDsMappingAttribute);
+            DataTable dataTable = MakeDataTableOfType(objList[0].GetType(), isControlWithDsMappingAttribute);
             foreach (T t in objList)
             {
-                DataRow dr = dSP.NewRow();
+                DataRow dr = dataTable.NewRow();
                 dr.Obj2DataRow(t);
-                dSP.Rows.Add(dr);
+                dataTable.Rows.Add(dr);
             }
-            return dSP;
+            return dataTable;
         }
 
         public static void Obj2DataRow(this DataRow dr, object obj)
@@ -92,11 +92,11 @@ namespace Com.Pirate.Common.Utils
         /// </summary>
         private static DataTable MakeDataTableOfType(this Type type, bool isControlWithDsMappingAttribute)
         {
-            PropertyInfo[] properyInfos = type.GetProperties();
+            PropertyInfo[] propertyInfos = type.GetProperties();
             DataTable result = new DataTable("ObjectList");
             object[] customAttributes = null;
             bool controlSignal = false;
-            foreach (var property in properyInfos)
+            foreach (var property in propertyInfos)
             {
                 controlSignal = true;
                 if (isControlWithDsMappingAttribute)

@@ -10,21 +10,21 @@ namespace Com.Pirate.Common.Utils
     {
         public static int[] OptimalWidthAndHeight(int target)
         {
-            int distance = (int)System.Math.Ceiling(Math.Sqrt((double)target));
-            int dif = (int)System.Math.Pow((double)distance, 2) - target;
-            int signal = 0 ;
+            int root = (int)Math.Ceiling(Math.Sqrt(target));
+            int dif = root * root - target;
+            int offset = 0 ;
             while( dif > 0)
             {
-                signal++;
-                dif = (distance-signal) *(distance+signal) - target;
+                offset++;
+                dif = (root-offset) *(root+offset) - target;
             }
             // The loop stops on the first pair not above target; when that pair falls short it
-            // steps back, e.g. target 10 gives distance 4, pair 2 x 6 = 12, and target 8 keeps 2 x 4.
+            // steps back, e.g. target 10 gives root 4, pair 2 x 6 = 12, and target 8 keeps 2 x 4.
             if (dif < 0)
             {
-                signal--;
+                offset--;
             }
-            return new int[] { distance - signal, distance + signal};
+            return new int[] { root - offset, root + offset};
         }
 
     }

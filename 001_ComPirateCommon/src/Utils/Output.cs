@@ -108,11 +108,9 @@ namespace Com.Pirate.Common.Utils
         public static string ArrayToString(int[] target)
         {
             string result = "";
-            object tempObj;
             foreach (var temp in target)
             {
-                tempObj = temp;
-                result += tempObj.ToString();
+                result += temp.ToString();
             }
             return result;
         }
@@ -120,11 +118,9 @@ namespace Com.Pirate.Common.Utils
         public static string ArrayToString(List<int> target)
         {
             string result = "";
-            object tempObj;
             foreach (var temp in target)
             {
-                tempObj = temp;
-                result += tempObj.ToString();
+                result += temp.ToString();
             }
             return result;
         }
@@ -160,12 +156,12 @@ namespace Com.Pirate.Common.Utils
         /// Trim removes the trailing separator only when it is whitespace; other separators stay at
         /// the end.
         /// </summary>
-        private static string ConvertIntArrToString(int[] target, string spiltString)
+        private static string ConvertIntArrToString(int[] target, string splitString)
         {
             string result = "";
             foreach (int temp in target)
             {
-                result = result + temp.ToString() + spiltString;
+                result = result + temp.ToString() + splitString;
             }
             return result.Trim();
         }

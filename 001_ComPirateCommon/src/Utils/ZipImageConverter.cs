@@ -265,11 +265,11 @@ namespace Com.Pirate.Common.Utils
 
             // The last two bytes carry the padding written by ByteArrayToImageFile: the last
             // counts unused pixels, the one before counts spare bytes in the used pixels.
-            int tempNum = datas[datas.Length - 1];
-            int num1 = datas[datas.Length - 2];
+            int unusedPixelNum = datas[datas.Length - 1];
+            int spareByteNum = datas[datas.Length - 2];
             // Valid length = total bytes - unused pixels * 4 - spare bytes; with 10 data bytes in
             // a 2 x 2 image: 16 - 0 * 4 - 6 = 10.
-            int validItemLength = datas.Length - tempNum * 4 - num1;
+            int validItemLength = datas.Length - unusedPixelNum * 4 - spareByteNum;
             byte[] resultArray = new byte[validItemLength];
             for (int i = 0; i < validItemLength; i++)
             {
@@ -309,7 +309,7 @@ namespace Com.Pirate.Common.Utils
             // pixels cannot be restored.
             newArray[newArray.Length - 1] = (byte)( width * height - neededPixelNum);
 
-            Bitmap zipFile = new Bitmap(width, height);
+            Bitmap image = new Bitmap(width, height);
             for (int x = 0; x < width; x++)
             {
                 for (int j = 0; j < height; j++)
@@ -318,10 +318,10 @@ namespace Com.Pirate.Common.Utils
                     // Alpha is set from data, so the image must be saved in a format that keeps
                     // alpha and exact colours.
                     Color color = Color.FromArgb(newArray[pos], newArray[pos + 1], newArray[pos + 2], newArray[pos + 3]);
-                    zipFile.SetPixel(x, j, color);
+                    image.SetPixel(x, j, color);
                 }
             }
-            return zipFile;
+            return image;
         }
 
         #endregion
@@ -357,19 +357,19 @@ namespace Com.Pirate.Common.Utils
         /// </summary>
         private static int[] OptimalWidthAndHeightOfImage(int target)
         {
-            int distance = (int)System.Math.Ceiling(Math.Sqrt((double)target));
-            int dif = (int)System.Math.Pow((double)distance, 2) - target;
-            int signal = 0;
+            int root = (int)Math.Ceiling(Math.Sqrt(target));
+            int dif = root * root - target;
+            int offset = 0;
             while (dif > 0)
             {
-                signal++;
-                dif = (distance - signal) * (distance + signal) - target;
+                offset++;
+                dif = (root - offset) * (root + offset) - target;
             }
             if (dif < 0)
             {
-                signal--;
+                offset--;
             }
-            return new int[] { distance - signal, distance + signal };
+            return new int[] { root - offset, root + offset };
         }
 
         #region character zip/unzip
@@ -395,41 +395,41 @@ namespace Com.Pirate.Common.Utils
             List<char> charList = new List<char>();
             // Leading and trailing whitespace is dropped before compaction.
             char[] chars = target.Trim().ToCharArray();
-            char temp1, temp2; int signal = 1;
-            temp1 = chars[0];
+            char runChar, nextChar; int count = 1;
+            runChar = chars[0];
             for (int i = 1; i < chars.Length; i++)
             {
-                temp2 = chars[i];
-                if (temp1 != temp2)
+                nextChar = chars[i];
+                if (runChar != nextChar)
                 {
-                    signal = AddFullRuns(charList, temp1, signal, referenceDic[61]);
-                    if (signal == 1)
+                    count = AddFullRuns(charList, runChar, count, referenceDic[61]);
+                    if (count == 1)
                     {
-                        charList.Add(temp1);
+                        charList.Add(runChar);
                     }
                     else
                     {
-                        charList.Add(temp1);
-                        charList.Add(referenceDic[signal]);
+                        charList.Add(runChar);
+                        charList.Add(referenceDic[count]);
                     }
-                    signal = 1;
-                    temp1 = temp2;
+                    count = 1;
+                    runChar = nextChar;
                 }
                 else
                 {
-                    signal++;
+                    count++;
                 }
             }
             // The final run is never handled inside the loop and is flushed here.
-            signal = AddFullRuns(charList, temp1, signal, referenceDic[61]);
-            if (signal == 1)
+            count = AddFullRuns(charList, runChar, count, referenceDic[61]);
+            if (count == 1)
             {
-                charList.Add(temp1);
+                charList.Add(runChar);
             }
             else
             {
-                charList.Add(temp1);
-                charList.Add(referenceDic[signal]);
+                charList.Add(runChar);
+                charList.Add(referenceDic[count]);
             }
             return CharListToString(charList);
         }
@@ -472,25 +472,25 @@ namespace Com.Pirate.Common.Utils
 
             List<char> resultList = new List<char>();
             char[] chars = target.Trim().ToCharArray();
-            char temp1;
-            int signal = 1; temp1 = chars[0];
-            char temp2 = '*';
+            char lastDigit;
+            int count = 1; lastDigit = chars[0];
+            char current = '*';
             for (int i = 0; i < chars.Length; i++)
             {
-                temp2 = chars[i];
-                if (numberList.Contains(temp2))
+                current = chars[i];
+                if (numberList.Contains(current))
                 {
-                    temp1 = temp2;
-                    resultList.Add(temp1);
+                    lastDigit = current;
+                    resultList.Add(lastDigit);
                 }
                 else
                 {
                     // A character that is neither a digit nor a marker throws
                     // KeyNotFoundException.
-                    signal = referenceDic[temp2];
-                    for (int j = 0; j < signal - 1; j++)
+                    count = referenceDic[current];
+                    for (int j = 0; j < count - 1; j++)
                     {
-                        resultList.Add(temp1);
+                        resultList.Add(lastDigit);
                     }
                 }
             }
@@ -504,16 +504,16 @@ namespace Com.Pirate.Common.Utils
         public static string ZipDecimal(string target)
         {
             StringBuilder builder = new StringBuilder();
-            char[] temp = target.Trim().ToCharArray();
+            char[] chars = target.Trim().ToCharArray();
             char c;
             string str = "";
             int j = 0;
-            int length = temp.Length;
+            int length = chars.Length;
             // Stops with three or fewer characters left so the four-digit read cannot run past the
             // end; the rest is copied verbatim below.
             for (; j < length - 3; j++)
             {
-                c = temp[j];
+                c = chars[j];
                 if (c > '3')
                 {
                     builder.Append(c);
@@ -521,22 +521,21 @@ namespace Com.Pirate.Common.Utils
                 }
                 else
                 {
-                    str = temp[j].ToString();
+                    str = chars[j].ToString();
                     j ++;
-                    str += temp[j];
+                    str += chars[j];
                     j ++;
-                    str += temp[j];
+                    str += chars[j];
                     j ++;
-                    str += temp[j];
+                    str += chars[j];
                     // Four digits starting with 0 to 3 give at most 3999, which fits two base-64
                     // places (max 4095).
-                    string tempResult = DecimalConverter.DecimalToSixtyFour(Convert.ToInt16(str));
-                    builder.Append(tempResult);
+                    builder.Append(DecimalConverter.DecimalToSixtyFour(Convert.ToInt16(str)));
                 }
             }
             for (int i = j; i < length; i++)
             {
-                builder.Append(temp[i]);
+                builder.Append(chars[i]);
             }
             return builder.ToString();
         }
@@ -548,13 +547,13 @@ namespace Com.Pirate.Common.Utils
         public static string UnzipDecimal(string target)
         {
             StringBuilder builder = new StringBuilder();
-            char[] temp = target.Trim().ToCharArray();
+            char[] chars = target.Trim().ToCharArray();
             char c;
             string str = "";
-            int length = temp.Length;
+            int length = chars.Length;
             for (int j = 0; j < length; j++)
             {
-                c = temp[j];
+                c = chars[j];
                 if (c <= '9')
                 {
                     builder.Append(c);
@@ -562,13 +561,12 @@ namespace Com.Pirate.Common.Utils
                 }
                 else
                 {
-                    str = temp[j].ToString();
+                    str = chars[j].ToString();
                     j++;
-                    str += temp[j];
+                    str += chars[j];
                     // Padding to four digits restores leading zeros lost in the number, e.g.
                     // "0255" comes back as 255 and is written "0255".
-                    string tempResult = DecimalConverter.SixtyFourToDecimal(str).ToString("0000");
-                    builder.Append(tempResult);
+                    builder.Append(DecimalConverter.SixtyFourToDecimal(str).ToString("0000"));
                 }
             }
             return builder.ToString();
