@@ -261,7 +261,7 @@ namespace Com.Pirate.Tool.Client.UI
             foreach (string key in DatabaseInfos.Keys)
             {
                 DBInfoService dbservice = new DBInfoService();
-                IDBInfo dbinfo = (IDBInfo)dbservice.GetDatabaseInfo(DatabaseInfos[key]);
+                IDBInfo dbinfo = dbservice.GetDatabaseInfo(DatabaseInfos[key]);
 
                 Iprojectinfo info = new projectinfo(dbinfo);
                 info.ProjectId = CurrentProjectInfo.ProjectId;
@@ -425,17 +425,15 @@ namespace Com.Pirate.Tool.Client.UI
                 }
                 else//如果是SqlDb2可以匹配为DB2等类似的情况
                 {
-                    string tmpStr = dbType;
-
                     //可以在数据里配置类似的字符串
                     var query = from item in Constants.DAOConnectionStringTemplate.Keys
-                                where tmpStr.Contains(item)
+                                where dbType.Contains(item)
                                 select item;
                     if (query.Count() > 0)
                     {
                         // When several keys are contained in the name, the first one the
                         // enumeration yields wins.
-                        dbTemplateStr = Constants.DAOConnectionStringTemplate[query.First().ToString()];
+                        dbTemplateStr = Constants.DAOConnectionStringTemplate[query.First()];
                     }
 
 

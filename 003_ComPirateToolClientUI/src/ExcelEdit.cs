@@ -347,23 +347,23 @@ namespace Com.Pirate.Tool.Client.UI
         {
             IList<Idomainobjectinfo> doList = new List<Idomainobjectinfo>();
             Excel.Range typeRange;
-                foreach (Excel.Worksheet ws in wb.Worksheets)
+            foreach (Excel.Worksheet ws in wb.Worksheets)
+            {
+                // Excel throws for a name the sheet lacks, such as on the common data sheet.
+                try
                 {
-                    // Excel throws for a name the sheet lacks, such as on the common data sheet.
-                    try
-                    {
-                        typeRange = ws.Range["ObjectType"];
-                    }
-                    catch
-                    {
-                        typeRange = null;
-                    }
-                    //If typeRange is null then it's not a domain object table
-                    if (typeRange != null && typeRange.Value.ToString() == "DomainObject" && ws.Name != "DomainObjectTemplate")
-                    {
-                        doList.Add(GetDomainObjectFromWorkSheet(ws, prjInfo));
-                    }
+                    typeRange = ws.Range["ObjectType"];
                 }
+                catch
+                {
+                    typeRange = null;
+                }
+                //If typeRange is null then it's not a domain object table
+                if (typeRange != null && typeRange.Value.ToString() == "DomainObject" && ws.Name != Constants.ExcelTemplateDomainObjSheetName)
+                {
+                    doList.Add(GetDomainObjectFromWorkSheet(ws, prjInfo));
+                }
+            }
             return doList;
         }
         public Idomainobjectinfo GetDomainObjectFromWorkSheet(Excel.Worksheet ws, Iprojectinfo prjInfo)
@@ -413,10 +413,10 @@ namespace Com.Pirate.Tool.Client.UI
         /// Keys are lowercased so location properties and data properties match without regard to
         /// case. Two properties whose names differ only by case make Add throw ArgumentException.
         /// </summary>
-        private Dictionary<string, PropertyInfo> GetAllPropertiesOfOneType(Type targeType)
+        private Dictionary<string, PropertyInfo> GetAllPropertiesOfOneType(Type targetType)
         {
             Dictionary<string, PropertyInfo> propertyDictionary = new Dictionary<string,PropertyInfo>();
-            PropertyInfo[] properties = targeType.GetProperties();
+            PropertyInfo[] properties = targetType.GetProperties();
             foreach (PropertyInfo currentProperty in properties)
             {
                 propertyDictionary.Add(currentProperty.Name.ToLower(), currentProperty);
@@ -436,18 +436,18 @@ namespace Com.Pirate.Tool.Client.UI
         /// </summary>
         public static string ListToString<T>(this IList<T> target, string SplitCharacter)
         {
-            string newS = "";
+            string result = "";
             foreach (T elem in target)
             {
-                newS += elem.ToString() + SplitCharacter;
+                result += elem.ToString() + SplitCharacter;
             }
             // Only one trailing separator is removed. If the last element itself ends with the
             // separator, that part of the element is kept.
-            if (newS.EndsWith(SplitCharacter))
+            if (result.EndsWith(SplitCharacter))
             {
-                newS = newS.Remove(newS.Length - SplitCharacter.Length);
+                result = result.Remove(result.Length - SplitCharacter.Length);
             }
-            return newS;
+            return result;
         }
     }
 }

@@ -9,8 +9,7 @@ namespace Pirate.Configuration
     {
         public FrameworkCnfgSectionGroup Clone()
         {
-            FrameworkCnfgSectionGroup cnfgSectionGroup = new FrameworkCnfgSectionGroup();
-            return cnfgSectionGroup;
+            return new FrameworkCnfgSectionGroup();
         }
     }
 }

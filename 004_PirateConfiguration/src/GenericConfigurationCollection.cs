@@ -71,8 +71,7 @@ namespace Pirate.Configuration
 
         protected override object GetElementKey(ConfigurationElement element)
         {
-            T newElement = (T)element;
-            return newElement.Key;
+            return ((T)element).Key;
         }
 
         protected override ConfigurationElement CreateNewElement()

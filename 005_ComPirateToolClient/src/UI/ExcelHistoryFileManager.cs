@@ -16,7 +16,7 @@ namespace Com.Pirate.Tool.Client.UI
     /// </summary>
     public class ExcelHistoryFileManager
     {
-        private static System.Collections.Generic.List<string> excelFileNameList;
+        private static List<string> excelFileNameList;
         public static List<string> ExcelFileBackupTimes //历史文件数目
         {
             get
@@ -67,7 +67,7 @@ namespace Com.Pirate.Tool.Client.UI
                 string backupFileName = Constants.ExcelBackupFolder + "\\" + i + ".xls";
                 if (!File.Exists(backupFileName))
                 {
-                    return backupFileName  ;
+                    return backupFileName;
                 }
             }
 
