@@ -15,4 +15,4 @@ if ! mysqladmin ping >/dev/null 2>&1; then
     service mariadb start >/dev/null 2>&1 || (mysqld_safe >/dev/null 2>&1 &)
     for i in $(seq 1 30); do mysqladmin ping >/dev/null 2>&1 && break; sleep 1; done
 fi
-mysql < 002_ComPirate/compirate.sql
+mysql < ComPirate/compirate.sql

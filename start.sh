@@ -4,6 +4,6 @@
 set -e
 cd "$(dirname "$0")"
 ./setup.sh
-dotnet build 005_ComPirateToolClient/ComPirateToolClient.csproj -nologo -v q
-cd 005_ComPirateToolClient/bin/Debug/net48
+dotnet build ComPirateToolClient/ComPirateToolClient.csproj -nologo -v q
+cd ComPirateToolClient/bin/Debug/net48
 MONO_IOMAP=all exec mono ComPirateToolClient.exe
